@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LevelSelection : MonoBehaviour {
+	public static int counter;
+}

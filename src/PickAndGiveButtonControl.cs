@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class PickAndGiveButtonControl : MonoBehaviour {
+	public static bool isDrive;
+}

@@ -104,7 +104,7 @@ namespace UnityEngine {
 			foreach (var b in Scripts ()) b.Call ("Update");
 			foreach (var i in invokes.Where (i => i.due <= Time.time).ToList ()) {
 				invokes.Remove (i);
-				if (Scripts ().Contains (i.script)) i.script.Call (i.name);
+				if (i.script.enabled && i.script.gameObject.activeSelf) i.script.Call (i.name);
 			}
 			foreach (var b in Scripts ()) b.Call ("LateUpdate");
 			Time.frameCount++;

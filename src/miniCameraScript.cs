@@ -22,8 +22,8 @@ public class miniCameraScript : MonoBehaviour {
 	}
 
 	void LateUpdate () {
-		transform.position = new Vector3 (playerCar.transform.position.x,transform.position.y,playerCar.transform.position.z);
+		transform.position = new Vector3 (playerCar.position.x,transform.position.y,playerCar.position.z);
 		// Only yaw follows the car; the camera keeps its own tilt.
-		transform.eulerAngles = new Vector3 (transform.eulerAngles.x, playerCar.transform.eulerAngles.y,transform.eulerAngles.z);
+		transform.eulerAngles = new Vector3 (transform.eulerAngles.x, playerCar.eulerAngles.y,transform.eulerAngles.z);
 	}
 }

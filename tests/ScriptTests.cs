@@ -102,7 +102,7 @@ public class ScriptTests {
 	[Fact]
 	public void ArrowFollowsTheCube () {
 		var cube = Go ("cube");
-		var arrow = Go ().AddComponent<aRROWpOINT> ();
+		var arrow = Go ().AddComponent<ArrowPoint> ();
 		cube.transform.position = new Vector3 (10, 0, 0);
 		Frames (1);
 		Assert.Equal ("(0, 90, 0)", arrow.transform.eulerAngles.ToString ());

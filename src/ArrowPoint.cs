@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class aRROWpOINT : MonoBehaviour {
+public class ArrowPoint : MonoBehaviour {
 	public Transform target;
  
 

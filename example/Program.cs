@@ -12,7 +12,7 @@ PlayerPrefs.SetInt ("clear1", 1);
 PlayerPrefs.SetInt ("cleare2", 2);
 var model = Go ();
 model.transform.eulerAngles = new Vector3 (0, 90, 0);
-var walk = model.AddComponent<connn> ();
+var walk = model.AddComponent<PlayerMove> ();
 walk.anim = model.AddComponent<Animator> ();
 var car = Go ("Player");
 var rcc = car.AddComponent<RCC_CarControllerV3> ();

@@ -15,7 +15,7 @@ public class ScriptTests {
 	public ScriptTests () {
 		Engine.Clear ();
 		PlayerPrefs.DeleteAll ();
-		connn.ismove = PickAndGiveButtonControl.isDrive = PlayerPickupCash.ispickup = false;
+		PlayerMove.ismove = PickAndGiveButtonControl.isDrive = PlayerPickupCash.ispickup = false;
 		LevelSelection.counter = 0;
 		HZInterstitialAd.available = Advertisement.ready = Admob.interstitialReady = false;
 	}
@@ -113,7 +113,7 @@ public class ScriptTests {
 
 	[Fact]
 	public void ConnnRunsOnSpaceAndTurnsOnA () {
-		var c = Go ().AddComponent<connn> ();
+		var c = Go ().AddComponent<PlayerMove> ();
 		c.anim = c.gameObject.AddComponent<Animator> ();
 		c.transform.eulerAngles = new Vector3 (0, 90, 0);
 		string Key (KeyCode key, bool down) {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using ControlFreak2;
 
-public class connn : MonoBehaviour
+public class PlayerMove : MonoBehaviour
 {
 	public Animator anim;
 	public static bool ismove = false; 

@@ -3,7 +3,7 @@ using UnityStandardAssets.Cameras;
 
 /// <summary>
 /// Switches between walking and driving. ispickup and isgive are static, so they are shared by all
-/// instances and survive scene reloads until controler resets them.
+/// instances and survive scene reloads until SetWalking resets them.
 /// </summary>
 public class PlayerPickupCash : MonoBehaviour {
 	public GameObject player;
@@ -20,9 +20,9 @@ public class PlayerPickupCash : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		// controler runs 0.03 s after Start. Until then the cameras and controls keep whatever
+		// SetWalking runs 0.03 s after Start. Until then the cameras and controls keep whatever
 		// state the scene gives them.
-		Invoke ("controler", 0.03f);
+		Invoke ("SetWalking", 0.03f);
 	}
 	
 	// Update is called once per frame
@@ -52,7 +52,7 @@ public class PlayerPickupCash : MonoBehaviour {
 		}
 	
 	}
-	void controler(){
+	void SetWalking(){
 		CaControl.SetActive (false);
 		Playercontrol.SetActive (true);
 		CarCam.SetActive (false);

@@ -112,7 +112,7 @@ public class ScriptTests {
 	}
 
 	[Fact]
-	public void ConnnRunsOnSpaceAndTurnsOnA () {
+	public void PlayerMoveRunsOnSpaceAndTurnsOnA () {
 		var c = Go ().AddComponent<PlayerMove> ();
 		c.anim = c.gameObject.AddComponent<Animator> ();
 		c.transform.eulerAngles = new Vector3 (0, 90, 0);
